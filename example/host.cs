@@ -69,7 +69,8 @@ public static class host {
 			if (!g.activeInHierarchy) continue;
 			var line = "  " + g.name;
 			var p = g.transform.position;
-			if (g.GetComponent<Text> () != null) line += " \"" + g.GetComponent<Text> ().text + "\"";
+			var text = g.GetComponent<Text> ();
+			if (text != null) line += " \"" + text.text + "\"";
 			if (p.x != 0 || p.y != 0 || p.z != 0) line += " at " + p;
 			if (g.GetComponent<Collider> ()?.isTrigger == true) line += " trigger";
 			if (g.GetComponent<Rigidbody> ()?.isKinematic == true) line += " kinematic";
